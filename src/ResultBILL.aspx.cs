@@ -8,8 +8,7 @@ public partial class PaymentGateway_ResultBILL : FT.BasePageUI
         {
             try
             {
-                System.Collections.Specialized.NameValueCollection pcolQueryString = new System.Collections.Specialized.NameValueCollection();
-                pcolQueryString = Request.Form;
+                System.Collections.Specialized.NameValueCollection pcolQueryString = Request.Form;
 
                 System.Collections.Specialized.NameValueCollection sArray = new System.Collections.Specialized.NameValueCollection();
                 string txtMsg = string.Empty;
